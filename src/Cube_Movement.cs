@@ -76,7 +76,7 @@ public class Cube_Movement : MonoBehaviour {
     public void load_Next_Leve()
     {
         PlayerPrefs.SetInt("LevelNumber", PlayerPrefs.GetInt("LevelNumber") + 2);
-        Application.LoadLevel("Level_Selection");
+        Application.LoadLevel("Level_Selection_Scene");
 
 
 

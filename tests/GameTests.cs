@@ -167,6 +167,14 @@ public class GameTests
     }
 
     [Fact]
+    public void Load_next_level_adds_two_to_the_level_number_and_opens_level_selection()
+    {
+        Run(To_Level_1 + "; pref LevelNumber 3");
+        Assert.Contains("scene: Level_Selection_Scene", More("click Load_Next_Level"));
+        Assert.Equal(5, PlayerPrefs.GetInt("LevelNumber"));
+    }
+
+    [Fact]
     public void Replaying_a_lower_level_unlocks_nothing()
     {
         Run("pref Level_To_Load 3; wait 3; click Play; click Level_2; wait 2; key W; key W; key W");
