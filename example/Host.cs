@@ -50,7 +50,7 @@ public static class Host
                 Engine.Keys_Down.Add(Enum.Parse<KeyCode>(words[1]));
                 break;
             case "wait":
-                double frames = Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / Engine.Frame_Seconds);
+                int frames = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / Engine.Frame_Seconds);
                 for (int i = 0; i < frames; i++)
                 {
                     Engine.Frame();

@@ -107,9 +107,9 @@ namespace UnityEngine
             Keys_Down.Clear();
         }
 
-        internal static object Call(object target, string method, params object[] args)
+        internal static MethodInfo Method(object target, string name)
         {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
 
         internal static void Run(IEnumerator steps)
@@ -142,9 +142,10 @@ namespace UnityEngine
 
         static void Send(MonoBehaviour script, string message, params object[] args)
         {
-            if (Live(script) && script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
+            MethodInfo method = Method(script, message);
+            if (method != null && Live(script))
             {
-                Call(script, message, args);
+                method.Invoke(script, args);
             }
         }
 
@@ -260,7 +261,7 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            Engine.Run((IEnumerator)Engine.Call(this, methodName));
+            Engine.Run((IEnumerator)Engine.Method(this, methodName).Invoke(this, null));
         }
 
         public void StartCoroutine(IEnumerator routine)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -84,7 +85,7 @@ public class GameTests
     {
         string[] lines = Run("wait 3; click Play; click Level_1; wait 1");
         Assert.Contains("audio: Loading_Sound", lines);
-        float fill = GameObject.Find("Loading_Bar").GetComponent<UnityEngine.UI.Image>().fillAmount;
+        float fill = GameObject.Find("Loading_Bar").GetComponent<Image>().fillAmount;
         Assert.InRange(fill, 0.5f, 0.9f);
         Assert.Contains("scene: Game_Play_Scene", More("wait 1"));
         Assert.Equal(1, StaticVariables.MaxLevels);
@@ -102,7 +103,7 @@ public class GameTests
         {
             Assert.Null(GameObject.Find(name));
         }
-        Assert.Contains("Total Score To Meet 40 ", GameObject.Find("Objective_Text").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Contains("Total Score To Meet 40 ", GameObject.Find("Objective_Text").GetComponent<Text>().text);
     }
 
     [Theory]
@@ -163,7 +164,7 @@ public class GameTests
         Assert.Equal(2, PlayerPrefs.GetInt("Level_To_Load"));
         Assert.DoesNotContain("scene: Level_Selection_Scene", More("wait 3.9"));
         Assert.Contains("scene: Level_Selection_Scene", More("wait 0.1"));
-        Assert.True(GameObject.Find("Level_2").GetComponent<UnityEngine.UI.Button>().enabled);
+        Assert.True(GameObject.Find("Level_2").GetComponent<Button>().enabled);
     }
 
     [Fact]
