@@ -27,7 +27,6 @@ public class Buttons_Script : MonoBehaviour
 	
     public void Reload_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
 		StartCoroutine ("Wait_For_Sound");
         Pause_Panel.SetActive(false);
         // Time.timeScale is also global, so it must go back to 1 here or the reloaded level starts
@@ -38,22 +37,18 @@ public class Buttons_Script : MonoBehaviour
 
     public void Home_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
 		StartCoroutine ("Wait_For_Sound");
         SceneManager.LoadScene("Main_Menu_Scene");
     }
 
     public void Quit_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
-        Audio_Object.playButtonClickSound();
         StartCoroutine("Wait_For_Sound");
         Application.Quit();
     }
 
     public void Paused_Pressed()
     {
-        Audio_Object.playButtonClickSound();
 		StartCoroutine (Wait_For_Sound ());
         Pause_Panel.SetActive(true);
         SmallCanvas.SetActive(false);
@@ -65,8 +60,6 @@ public class Buttons_Script : MonoBehaviour
     }
     public void Resume_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
-        Audio_Object.playButtonClickSound();
         StartCoroutine("Wait_For_Sound");
         Time.timeScale = 1;
         AudioListener.volume = 1;
@@ -75,16 +68,12 @@ public class Buttons_Script : MonoBehaviour
     }
     public void OK_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
-        Audio_Object.playButtonClickSound();
         StartCoroutine("Wait_For_Sound");
         Time.timeScale = 1;
     }
 
     public void Nex_Level_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
-        Audio_Object.playButtonClickSound();
         StartCoroutine("Wait_For_Sound");
 
         Application.LoadLevel("Level_Selection_Scene");
@@ -92,7 +81,6 @@ public class Buttons_Script : MonoBehaviour
 
     public void More_Games_Pressed()
     {
-		Audio_Object.playButtonClickSound ();
         StartCoroutine("Wait_For_Sound");
         Application.OpenURL(StaticVariables.moregames_url);
     }

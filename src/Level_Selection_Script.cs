@@ -71,7 +71,7 @@ public class Level_Selection_Script : MonoBehaviour {
         }
 
 		AdsControllerScript.instance.levelSelectinAds ();
-        // The bar must start below 1, or Update would load the game straight away.
+        // The bar must start below 1, or Update would load the game as soon as a level is pressed.
         Loading_Bar.GetComponent<Image>().fillAmount = 0f;
 
         Loading_Image.SetActive(false);
@@ -93,7 +93,7 @@ public class Level_Selection_Script : MonoBehaviour {
             Loading_Bar.GetComponent<Image>().fillAmount = Loading_Bar.GetComponent<Image>().fillAmount + .01f;
            
         }
-        if (Loading_Bar.GetComponent<Image>().fillAmount == 1f)
+        if (yes_Load_Level && Loading_Bar.GetComponent<Image>().fillAmount == 1f)
         {
           
             yes_Load_Level = false;

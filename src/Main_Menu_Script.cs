@@ -35,21 +35,18 @@ public class Main_Menu_Script : MonoBehaviour {
 
     public void Rate_Us_Pressed()
     {
-        audio_Obj.playButtonClickSound();
         StartCoroutine("Sound_Play_Method");
         Application.OpenURL(StaticVariables.rateurls);
     }
     
     public void More_Games_Pressed()
     {
-        audio_Obj.playButtonClickSound();
         StartCoroutine("Sound_Play_Method");
         Application.OpenURL(StaticVariables.moregames_url);
     }
 
     public void Privacy_Policy_Pressed()
     {
-        audio_Obj.playButtonClickSound();
         StartCoroutine("Sound_Play_Method");
         Application.OpenURL("http://www.game-studio.example/privacy-policy/");
     }
