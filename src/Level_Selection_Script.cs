@@ -72,7 +72,7 @@ public class Level_Selection_Script : MonoBehaviour {
 
 		AdsControllerScript.instance.levelSelectinAds ();
         // The bar must start below 1, or Update would load the game as soon as a level is pressed.
-        Loading_Bar.GetComponent<Image>().fillAmount = 0f;
+        Loading_Bar.fillAmount = 0f;
 
         Loading_Image.SetActive(false);
 
@@ -90,10 +90,10 @@ public class Level_Selection_Script : MonoBehaviour {
             // Adds 0.01 per frame, so the bar takes about 100 frames whatever the frame rate.
             // fillAmount is clamped to 1, so the exact check below is reached once the sum passes
             // 1.
-            Loading_Bar.GetComponent<Image>().fillAmount = Loading_Bar.GetComponent<Image>().fillAmount + .01f;
+            Loading_Bar.fillAmount = Loading_Bar.fillAmount + .01f;
            
         }
-        if (yes_Load_Level && Loading_Bar.GetComponent<Image>().fillAmount == 1f)
+        if (yes_Load_Level && Loading_Bar.fillAmount == 1f)
         {
           
             yes_Load_Level = false;
