@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, which hosts the game's scripts and cannot run here. It holds only the
-// members that src/ and example/ call, and plays the engine's part by the rules of DESIGN.md: one
-// scene at a time from the build order, frames stepped by Engine.Frame, messages found by name.
+// members that src/ and example/ call, and plays the engine's part: one scene at a time from the
+// build order, frames stepped by Engine.Frame, messages found by name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
